@@ -56,7 +56,7 @@ namespace Keysight.InstrumentServices.Common.Domain
 
                 for (var i = 0; i < calibrationData.Count; i++)
                 {
-                    var newDistance = Math.Abs(calibrationData[i].Frequency - frequency);
+                    var newDistance = Math.Abs(calibrationData[i].Frequency - frequency * 1e6);
 
                     if (!(newDistance <= distance)) break;
 

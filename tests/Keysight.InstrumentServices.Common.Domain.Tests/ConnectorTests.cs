@@ -1,9 +1,29 @@
+using System.IO;
 using Xunit;
 
 namespace Keysight.InstrumentServices.Common.Domain.Tests
 {
     public class ConnectorTests
     {
+        private static Cable MakeCable()
+        {
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, "Frequency Gain\n1000 -1.5\n2000\t-2.5\n3000,-3.5\n");
+            return new Cable { CalibrationFile = file };
+        }
+
+        [Fact]
+        public void CableGainIsThatOfTheNearestRowReadOnce()
+        {
+            var cable = MakeCable();
+
+            Assert.Equal(-2.5, cable.GetGain(2000));
+            Assert.Equal(-3.5, cable.GetGain(2900));
+
+            File.Delete(cable.CalibrationFile);
+            Assert.Equal(-1.5, cable.GetGain(1000));
+        }
+
         [Fact]
         public void CableWithoutFileHasNoGainAndShowsItsEnds()
         {
@@ -16,6 +36,15 @@ namespace Keysight.InstrumentServices.Common.Domain.Tests
 
             Assert.Equal(0.0, cable.GetGain(2000));
             Assert.Equal("MMW1 -> RF1", cable.ToString());
+        }
+
+        [Fact]
+        public void PathGainIsTheSumOfItsCablesGains()
+        {
+            var path = new ConnectorPath();
+            path.Cables.AddRange(new[] { MakeCable(), MakeCable() });
+
+            Assert.Equal(-5.0, path.GetCablesGain(2000));
         }
 
         [Fact]
