@@ -164,7 +164,7 @@ namespace Keysight.InstrumentServices.Common.Domain
         /// </summary>
         /// <param name="powerDbm">array of power values</param>
         /// <returns>average power</returns>
-        public static double PowerAverage(IEnumerable<double> powerDbm) => MathUtils.ToDbm(powerDbm.Sum(s => MathUtils.ToLinear(s)));
+        public static double PowerAverage(IEnumerable<double> powerDbm) => MathUtils.ToDbm(powerDbm.Average(s => MathUtils.ToLinear(s)));
     }
 
 }

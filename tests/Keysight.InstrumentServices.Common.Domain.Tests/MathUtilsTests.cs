@@ -46,5 +46,12 @@ namespace Keysight.InstrumentServices.Common.Domain.Tests
             Assert.Equal(0, MathUtils.PsdToDbm(-80, 100), 9);
             Assert.Equal(-80, MathUtils.DbmToPsd(0, 100), 9);
         }
+
+        [Fact]
+        public void PowerAverageIsTheLinearAverage()
+        {
+            Assert.Equal(10, MathUtils.PowerAverage(new[] { 10.0, 10.0 }));
+            Assert.Equal(17.404, MathUtils.PowerAverage(new[] { 10.0, 20.0 }));
+        }
     }
 }
