@@ -386,6 +386,7 @@ namespace Keysight.InstrumentServices.Common.Domain
 
             signal.Bandwidth = Bandwidth;
 
+            signal.TargetFrequency = TargetFrequency;
             signal.SourceFrequency = SourceFrequency;
 
             signal.FrequencyOffset = FrequencyOffset;

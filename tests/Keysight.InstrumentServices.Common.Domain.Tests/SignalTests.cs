@@ -49,6 +49,32 @@ namespace Keysight.InstrumentServices.Common.Domain.Tests
         }
 
         [Fact]
+        public void ApplyCopiesEveryParameter()
+        {
+            var source = new Signal(1, Direction.TX)
+            {
+                TargetConnector = new Connector { Id = ConnectorId.RF1 },
+                SourceConnector = new Connector { Id = ConnectorId.MMW1 },
+                State = true,
+                Bandwidth = 100,
+                TargetFrequency = 3500,
+                SourceFrequency = 3400,
+                FrequencyOffset = 10,
+                TargetPower = -10,
+                SourcePower = -5,
+                PathGain = -3
+            };
+            var target = new Signal(2, Direction.TX);
+
+            source.Apply(target);
+
+            Assert.True(target.ConfigurationNeeded);
+            Assert.Equal((ConnectorId.RF1, ConnectorId.MMW1, true, 100.0), (target.TargetConnector.Id, target.SourceConnector.Id, target.State, target.Bandwidth));
+            Assert.Equal((3500.0, 3400.0, 10.0), (target.TargetFrequency, target.SourceFrequency, target.FrequencyOffset));
+            Assert.Equal((-10.0, -5.0, -3.0), (target.TargetPower, target.SourcePower, target.PathGain));
+        }
+
+        [Fact]
         public void CompensationsAreKeptByReason()
         {
             var signal = new Signal(1, Direction.TX);
