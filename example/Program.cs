@@ -26,7 +26,7 @@ var trigger = new Trigger { Identifier = "DCB1_B1_UXM0", Connector = TriggerConn
 
 Console.WriteLine($"Cable {cable}: {cable.GetGain(frequencyMhz)} dB at {frequencyMhz} MHz");
 Console.WriteLine($"{path}: cables gain {path.GetCablesGain(frequencyMhz)} dB");
-Console.WriteLine($"Signal: total compensation {signal.TotalCompensation} dB, final power {signal.FinalPower} dBm");
+Console.WriteLine($"Signal: total compensation {signal.TotalCompensation:0.###} dB, final power {signal.FinalPower:0.###} dBm");
 foreach (var connector in path.Connectors)
     Console.WriteLine($"{connector}: head {connector.IsHead()}, CIU {connector.IsCiu()}, Propsim {connector.IsPropsim()}, Andromeda {connector.IsAndromeda()}");
 Console.WriteLine($"Trigger {trigger.Identifier}: DCB {trigger.DCBId}, UXM {trigger.UnitId}, delay {trigger.TicksDelay} ticks, switch time {trigger.TicksSwitchTime} ticks");
