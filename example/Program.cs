@@ -18,14 +18,15 @@ path.Connectors.Add(propsim);
 path.Cables.Add(cable);
 
 const double frequencyMhz = 28000;
+var cablesGain = path.GetCablesGain(frequencyMhz);
 var signal = new Signal(1, Direction.TX) { TargetFrequency = frequencyMhz, TargetPower = -10 };
 signal.AddCompensation(Signal.DefaultCompensation, 3);
-signal.AddCompensation("Cable loss", -path.GetCablesGain(frequencyMhz));
+signal.AddCompensation("Cable loss", -cablesGain);
 
 var trigger = new Trigger { Identifier = "DCB1_B1_UXM0", Connector = TriggerConnector.DCB1_B1_UXM0, Delay = 500, SwitchTime = 100 };
 
 Console.WriteLine($"Cable {cable}: {cable.GetGain(frequencyMhz)} dB at {frequencyMhz} MHz");
-Console.WriteLine($"{path}: cables gain {path.GetCablesGain(frequencyMhz)} dB");
+Console.WriteLine($"{path}: cables gain {cablesGain} dB");
 Console.WriteLine($"Signal: total compensation {signal.TotalCompensation:0.###} dB, final power {signal.FinalPower:0.###} dBm");
 foreach (var connector in path.Connectors)
     Console.WriteLine($"{connector}: head {connector.IsHead()}, CIU {connector.IsCiu()}, Propsim {connector.IsPropsim()}, Andromeda {connector.IsAndromeda()}");
