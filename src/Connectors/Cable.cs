@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Keysight.InstrumentServices.Common.Domain
 {
@@ -113,11 +114,12 @@ namespace Keysight.InstrumentServices.Common.Domain
                 while ((line = reader.ReadLine()) != null)
                 {
                     var fields = line.Split(SeparatorCharacters, StringSplitOptions.RemoveEmptyEntries);
+                    if (fields.Length == 0) continue;
 
                     var row = new CableRow
                     {
-                        Frequency = double.Parse(fields[0]) * 1e6,
-                        Gain = double.Parse(fields[1])
+                        Frequency = double.Parse(fields[0], CultureInfo.InvariantCulture) * 1e6,
+                        Gain = double.Parse(fields[1], CultureInfo.InvariantCulture)
                     };
 
                     rows.Add(row);

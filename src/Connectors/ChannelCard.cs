@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Keysight.InstrumentServices.Common.Domain
 {
@@ -60,7 +61,7 @@ namespace Keysight.InstrumentServices.Common.Domain
         public bool Equals(ChannelCard other) => other != null &&
                                                 Id == other.Id &&
                                                 DutIF == other.DutIF &&
-                                                LoSource.Equals(other.LoSource);
+                                                Equals(LoSource, other.LoSource);
 
         ///<inheritdoc />
         public override bool Equals(object obj) => Equals(obj as ChannelCard);
@@ -74,7 +75,7 @@ namespace Keysight.InstrumentServices.Common.Domain
             var hashCode = 1835274406;
             hashCode = hashCode * -1521134295 + Id.GetHashCode();
             hashCode = hashCode * -1521134295 + DutIF.GetHashCode();
-            hashCode = hashCode * -1521134295 + LoSource.GetHashCode();
+            hashCode = hashCode * -1521134295 + (LoSource?.GetHashCode() ?? 0);
             return hashCode;
         }
 
@@ -84,7 +85,7 @@ namespace Keysight.InstrumentServices.Common.Domain
             if (Id < other.Id) return -1;
             if (Id > other.Id) return 1;
 
-            return LoSource.CompareTo(other.LoSource);
+            return Comparer<LoCard>.Default.Compare(LoSource, other.LoSource);
         }
 
 

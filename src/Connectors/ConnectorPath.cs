@@ -84,8 +84,7 @@ namespace Keysight.InstrumentServices.Common.Domain
         public override int GetHashCode()
         {
             var hashCode = 1084033675;
-            hashCode = hashCode * -1521134295 + EqualityComparer<List<Cable>>.Default.GetHashCode(Cables);
-            hashCode = hashCode * -1521134295 + EqualityComparer<List<Connector>>.Default.GetHashCode(Connectors);
+            hashCode = Connectors.Aggregate(hashCode, (hash, connector) => hash * -1521134295 + connector.Id.GetHashCode());
             hashCode = hashCode * -1521134295 + PathDirection.GetHashCode();
             return hashCode;
         }

@@ -54,7 +54,7 @@ namespace Keysight.InstrumentServices.Common.Domain
         ///<inheritdoc />
         public bool Equals(Ciu other) => other != null && 
                                                Connectors.SequenceEqual(other.Connectors) &&
-                                               Address.Equals(other.Address) &&
+                                               Equals(Address, other.Address) &&
                                                ChannelCards.SequenceEqual(other.ChannelCards) &&
                                                LoCards.SequenceEqual(other.LoCards);
     }

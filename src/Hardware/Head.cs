@@ -62,8 +62,8 @@ namespace Keysight.InstrumentServices.Common.Domain
         public bool Equals(Head other) => other != null &&
                                              Connectors.SequenceEqual(other.Connectors) &&
                                              Version == other.Version &&
-                                             CiuAddress.Equals(other.CiuAddress) &&
-                                             CiuChannel.Equals(other.CiuChannel);
+                                             Equals(CiuAddress, other.CiuAddress) &&
+                                             Equals(CiuChannel, other.CiuChannel);
            
     }
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -8,7 +9,7 @@ namespace Keysight.InstrumentServices.Common.Domain.Tests
         private static Cable MakeCable()
         {
             var file = Path.GetTempFileName();
-            File.WriteAllText(file, "Frequency Gain\n1000 -1.5\n2000\t-2.5\n3000,-3.5\n");
+            File.WriteAllText(file, "Frequency Gain\n1000 -1.5\n2000\t-2.5\n3000,-3.5\n\n");
             return new Cable { CalibrationFile = file };
         }
 
@@ -16,12 +17,15 @@ namespace Keysight.InstrumentServices.Common.Domain.Tests
         public void CableGainIsThatOfTheNearestRowReadOnce()
         {
             var cable = MakeCable();
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 
             Assert.Equal(-2.5, cable.GetGain(2000));
             Assert.Equal(-3.5, cable.GetGain(2900));
 
             File.Delete(cable.CalibrationFile);
             Assert.Equal(-1.5, cable.GetGain(1000));
+            CultureInfo.CurrentCulture = culture;
         }
 
         [Fact]
@@ -59,6 +63,7 @@ namespace Keysight.InstrumentServices.Common.Domain.Tests
 
             Assert.Single(path.Cables);
             Assert.Equal(path, clone);
+            Assert.Equal(path.GetHashCode(), clone.GetHashCode());
             Assert.Equal("Path: TX, Connectors: MMW1, RF1", path.ToString());
 
             clone.PathDirection = Direction.RX;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Net;
 using Xunit;
 
@@ -16,6 +17,9 @@ namespace Keysight.InstrumentServices.Common.Domain.Tests
             Assert.Equal("Channel Card [3]", card.ToString());
             Assert.Equal(card, new ChannelCard(3) { LoSource = new LoCard(1, 0) });
             Assert.NotEqual(card, new ChannelCard(3) { LoSource = new LoCard(2, 0) });
+            Assert.Equal(new ChannelCard(3), new ChannelCard(3));
+            Assert.NotEqual(card, new ChannelCard(3));
+            Assert.Single(new HashSet<ChannelCard> { new ChannelCard(3), new ChannelCard(3) });
 
             var (cardId, channel) = card.Channels[Channel.A];
             Assert.Equal((3, Channel.A), (cardId, channel));
@@ -29,6 +33,7 @@ namespace Keysight.InstrumentServices.Common.Domain.Tests
             Assert.True(new LoCard(1, 3).CompareTo(new LoCard(1, 2)) > 0);
             Assert.True(new ChannelCard(1) { LoSource = new LoCard(2, 0) }.CompareTo(new ChannelCard(1) { LoSource = new LoCard(1, 0) }) > 0);
             Assert.True(new ChannelCard(1) { LoSource = new LoCard(2, 0) }.CompareTo(new ChannelCard(2) { LoSource = new LoCard(1, 0) }) < 0);
+            Assert.True(new ChannelCard(1) { LoSource = new LoCard(1, 0) }.CompareTo(new ChannelCard(1)) > 0);
         }
 
         [Fact]
@@ -75,6 +80,10 @@ namespace Keysight.InstrumentServices.Common.Domain.Tests
             Assert.NotEqual(MakeCiu("127.0.0.1"), MakeCiu("127.0.0.2"));
             Assert.Equal(MakeHead("1.0"), MakeHead("1.0"));
             Assert.NotEqual(MakeHead("1.0"), MakeHead("2.0"));
+            Assert.Equal(new Ciu("SN1"), new Ciu("SN1"));
+            Assert.NotEqual(MakeCiu("127.0.0.1"), new Ciu("SN1"));
+            Assert.Equal(new Head("SN2"), new Head("SN2"));
+            Assert.NotEqual(MakeHead("1.0"), new Head("SN2"));
             Assert.Equal(Make<Propsim>(ConnectorId.RF1), Make<Propsim>(ConnectorId.RF1));
             Assert.NotEqual(Make<Propsim>(ConnectorId.RF1), Make<Propsim>(ConnectorId.RF2));
             Assert.Equal(Make<Uxm5G>(ConnectorId.C1), Make<Uxm5G>(ConnectorId.C1));
