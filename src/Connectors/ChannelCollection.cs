@@ -9,7 +9,7 @@ namespace Keysight.InstrumentServices.Common.Domain
     public class ChannelCollection : IList<CiuChannel>, IReadOnlyList<CiuChannel>
     {
         private readonly List<CiuChannel> channels;
-        private readonly Dictionary<Channel, CiuChannel> dic;
+        private readonly Dictionary<Channel, CiuChannel> channelsByName;
 
         /// <summary>
         /// Creates a new instance of a channel collection.
@@ -17,7 +17,7 @@ namespace Keysight.InstrumentServices.Common.Domain
         /// <param name="channelCard"></param>
         public ChannelCollection(ChannelCard channelCard)
         {
-            dic = new Dictionary<Channel, CiuChannel>();
+            channelsByName = new Dictionary<Channel, CiuChannel>();
             channels = new List<CiuChannel>();
 
             foreach (Channel value in Enum.GetValues(typeof(Channel)))
@@ -25,7 +25,7 @@ namespace Keysight.InstrumentServices.Common.Domain
                 var channel = new CiuChannel(channelCard.Id, value);
 
                 channels.Add(channel);
-                dic.Add(value, channel);
+                channelsByName.Add(value, channel);
             }
         }
 
@@ -34,7 +34,7 @@ namespace Keysight.InstrumentServices.Common.Domain
         /// </summary>
         /// <param name="key">channel key</param>
         /// <returns>channel with the specified key</returns>
-        public CiuChannel this[Channel key] => dic[key];
+        public CiuChannel this[Channel key] => channelsByName[key];
 
         /// <inheritdoc />
         public CiuChannel this[int index] { get => channels[index]; set { } }
