@@ -19,13 +19,18 @@ namespace Keysight.InstrumentServices.Common.Domain.Tests
             var cable = MakeCable();
             var culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(-2.5, cable.GetGain(2000));
+                Assert.Equal(-3.5, cable.GetGain(2900));
 
-            Assert.Equal(-2.5, cable.GetGain(2000));
-            Assert.Equal(-3.5, cable.GetGain(2900));
-
-            File.Delete(cable.CalibrationFile);
-            Assert.Equal(-1.5, cable.GetGain(1000));
-            CultureInfo.CurrentCulture = culture;
+                File.Delete(cable.CalibrationFile);
+                Assert.Equal(-1.5, cable.GetGain(1000));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
